@@ -1,0 +1,82 @@
+using UnityEngine;
+
+/// <summary>
+/// Free coins button: flies toward rb2 when clicked and loads the free coins scene on contact with an
+/// eater or fireball.
+/// </summary>
+public class FreeCoinsFly : MonoBehaviour {
+
+    private Rigidbody2D rb;
+    public Rigidbody2D rb2;
+    public Rigidbody2D rb3;
+    public static int freecoinsclick;
+    public GameObject fb;
+    private Vector3 rb4 = new Vector3(0.025f, (-1 * 24.63f), (-1 * 6f));
+
+    void Start()
+    {
+        rb = GetComponent<Rigidbody2D>();
+    }
+
+    void Update()
+    {
+
+        if (freecoinsclick >= 1)
+        {
+            // Theme 0 draws a beam from rb2 to rb3 at z -1 each frame, 2 wide at rb2 tapering to
+            // 1.5.
+            if (ThemenChanger.th == 0)
+            {
+                GameObject line = new GameObject();
+                line.transform.position = rb2.position;
+                line.AddComponent<LineRenderer>();
+                LineRenderer lr = line.GetComponent<LineRenderer>();
+                lr.SetColors(Color.magenta, Color.magenta);
+                lr.SetWidth(2f, 1.5f);
+                lr.SetPosition(0, new Vector3(rb2.position.x, rb2.position.y, -1f));
+                lr.SetPosition(1, new Vector3(rb3.position.x, rb3.position.y, -1f));
+                Destroy(line, 0.02f);
+            }
+            else if (ThemenChanger.th == 1 && freecoinsclick == 1)
+            {
+                // Only the first Update after a click fires; state 2 blocks repeats until a new
+                // click sets 1.
+                freecoinsclick = 2;
+                GameObject fbInstance = Instantiate(fb, rb4, transform.rotation) as GameObject;
+                fbInstance.GetComponent<feuerball>().vc3 = new Vector3((transform.position.x - 0.025f), (transform.position.y + 24.63f), 0f);
+            }
+        }
+        
+    }
+
+    void OnMouseDown()
+    {
+        freecoinsclick = 1;
+    }
+
+
+    void FixedUpdate()
+    {
+        if (freecoinsclick == 1)
+        {
+            Vector2 clockspped = new Vector2((rb2.position.x - rb.position.x), (rb2.position.y - rb.position.y));
+            rb.velocity = clockspped * 3;
+        }
+    }
+
+    void OnTriggerEnter2D(Collider2D c)
+    {
+        if (c.gameObject.tag == "eater")
+        {
+            freecoinsclick = 0;
+            Destroy(gameObject);
+            Application.LoadLevel("freecoins");
+        }
+        else if (c.gameObject.tag == "feuerball")
+        {
+            freecoinsclick = 0;
+            Destroy(gameObject);
+            Application.LoadLevel("freecoins");
+        }
+    }
+}
