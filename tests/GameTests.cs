@@ -164,13 +164,13 @@ public class JobTests : Game
     [Fact]
     public void Shop_20000CoinsBuyTheDragon()
     {
-        LiveUndPunkte.flycoins = 20500;
+        LiveUndPunkte.flycoins = 20000;
         Load("shop");
         Click("buy");
         Assert.Equal(1, ThemenChanger.dragon);
         Assert.Equal(1, PlayerPrefs.GetInt("Dragon"));
-        Assert.Equal(500, PlayerPrefs.GetFloat("FlyCoins"));
-        Assert.Equal("500  FlyCoins", Find("coins").GetComponent<TextMesh>().text);
+        Assert.Equal(0, PlayerPrefs.GetFloat("FlyCoins"));
+        Assert.Equal("0  FlyCoins", Find("coins").GetComponent<TextMesh>().text);
         Assert.Equal("You bought DRAGON!", Find("message").GetComponent<TextMesh>().text);
         Assert.Equal(50, Find("buy").transform.position.x);
     }
@@ -226,6 +226,7 @@ public class JobTests : Game
         Assert.Contains("buy [buy] at (50", second);
         Assert.Contains("Record: 1", second);
         Assert.DoesNotContain("ad shown", second);
+        Directory.Delete(folder, true);
     }
 
     static string Example(string folder, string input)
@@ -291,18 +292,21 @@ public class RuleTests : Game
     }
 
     [Fact]
-    public void Spawner_FlyrStartsOnlyAtS1ToS4AndFlylOnlyAtS5ToS8()
+    public void Spawner_FlyrStartsOnlyAtS1ToS4AndFlylOnlyAtS5ToS8_InEveryBand()
     {
         Load("play");
         var left = new[] { "s1", "s2", "s3", "s4" }.Select(s => (Vector2)Find(s).transform.position).ToList();
         var right = new[] { "s5", "s6", "s7", "s8" }.Select(s => (Vector2)Find(s).transform.position).ToList();
-        Spawner.t = 61;
-        for (int i = 0; i < 300; i++)
+        foreach (var t in new[] { 0f, 20, 45, 61 })
         {
-            PlayerLoop.Frame();
-            foreach (var fly in PlayerLoop.liveObjects.Select(o => o.GetComponent<Fly>()).Where(f => f != null && f.GetComponent<Rigidbody2D>().velocity.x == 0))
+            for (int i = 0; i < 100; i++)
             {
+                Spawner.t = t;
+                Spawner.st = 1;
+                PlayerLoop.Frame();
+                var fly = PlayerLoop.liveObjects.Last().GetComponent<Fly>();
                 Assert.Contains((Vector2)fly.transform.position, fly.speed > 0 ? left : right);
+                UnityEngine.Object.Destroy(fly.gameObject);
             }
         }
     }
@@ -328,6 +332,10 @@ public class RuleTests : Game
         Load("play");
         Run(1);
         Click("fly");
+        var fly = Find("fly").transform;
+        var x = fly.position.x;
+        Run(0.1f);
+        Assert.Equal(x, fly.position.x);
         Run(1);
         Assert.Equal(1, LiveUndPunkte.points);
     }

@@ -20,7 +20,6 @@ namespace UnityEngine
             {
                 var clone = (Component)c.MemberwiseClone();
                 clone.owner = copy;
-                clone.started = false;
                 copy.components.Add(clone);
             }
             copy.transform.position = position;
