@@ -53,11 +53,11 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            var fresh = Scripts().Where(c => !c.started).ToList();
+            var fresh = Active<MonoBehaviour>().Where(c => !c.started).ToList();
             fresh.ForEach(c => c.started = true);
             fresh.ForEach(c => Send(c, "Awake"));
             fresh.ForEach(c => Send(c, "Start"));
-            Scripts().Where(c => c.started).ToList().ForEach(c => Send(c, "FixedUpdate"));
+            Active<MonoBehaviour>().Where(c => c.started).ToList().ForEach(c => Send(c, "FixedUpdate"));
             Physics();
             var clicked = clicks;
             clicks = new List<GameObject>();
@@ -66,7 +66,7 @@ namespace UnityEngine
                 Send(obj, "OnMouseDown");
                 Send(obj, "OnMouseUpAsButton");
             }
-            Scripts().Where(c => c.started).ToList().ForEach(c => Send(c, "Update"));
+            Active<MonoBehaviour>().Where(c => c.started).ToList().ForEach(c => Send(c, "Update"));
             time += Time.deltaTime;
             foreach (var d in destroys.Where(d => d.due <= time).ToList())
             {
@@ -115,8 +115,6 @@ namespace UnityEngine
         {
             return objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<T>()).ToList();
         }
-
-        static List<MonoBehaviour> Scripts() => Active<MonoBehaviour>();
 
         static void Send(GameObject obj, string message, params object[] args)
         {
