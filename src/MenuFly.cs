@@ -61,9 +61,9 @@ public class MenuFly : MonoBehaviour {
     {
         if (menuclick == 1)
         {
-            Vector2 clockspped = new Vector2((rb2.position.x - rb.position.x), (rb2.position.y - rb.position.y));
+            Vector2 toMouth = new Vector2((rb2.position.x - rb.position.x), (rb2.position.y - rb.position.y));
             // Pull scales with distance: 10 units from rb2 gives 30 units/s, 1 unit gives 3.
-            rb.velocity = clockspped * 3;
+            rb.velocity = toMouth * 3;
         }
     }
 

@@ -59,8 +59,8 @@ public class ShopFly : MonoBehaviour {
     {
         if (shopclick == 1)
         {
-            Vector2 clockspped = new Vector2((rb2.position.x - rb.position.x), (rb2.position.y - rb.position.y));
-            rb.velocity = clockspped * 3;
+            Vector2 toMouth = new Vector2((rb2.position.x - rb.position.x), (rb2.position.y - rb.position.y));
+            rb.velocity = toMouth * 3;
         }
     }
 
