@@ -17,7 +17,7 @@ public class Fly : MonoBehaviour {
     /// Positive for flyr, which flies right; negative for flyl, which flies left.
     /// </summary>
     public float speed;
-    private Vector3 rb4 = new Vector3(0.025f, (-1 * 24.63f), (-1 * 6f));
+    private Vector3 fbstart = new Vector3(0.025f, -24.63f, -6f);
 
     void Start()
     {
@@ -44,7 +44,7 @@ public class Fly : MonoBehaviour {
             else if (ThemenChanger.th == 1 && flyclick == 1)
             {
                 flyclick = 2;
-                GameObject fbInstance = Instantiate(fb, rb4, transform.rotation) as GameObject;
+                GameObject fbInstance = Instantiate(fb, fbstart, transform.rotation) as GameObject;
                 fbInstance.GetComponent<feuerball>().vc3 = new Vector3((transform.position.x - 0.025f), (transform.position.y + 24.63f), 0f);
             }
         }

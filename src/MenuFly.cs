@@ -15,7 +15,7 @@ public class MenuFly : MonoBehaviour {
     /// </summary>
     public static int menuclick;
     public GameObject fb;
-    private Vector3 rb4 = new Vector3(0.025f, (-1 * 24.63f), (-1 * 6f));
+    private Vector3 fbstart = new Vector3(0.025f, -24.63f, -6f);
 
     void Start () {
         rb = GetComponent<Rigidbody2D>();
@@ -42,8 +42,8 @@ public class MenuFly : MonoBehaviour {
                 // Set to 2 first so one click spawns one fireball; FixedUpdate also stops
                 // steering.
                 menuclick = 2;
-                GameObject fbInstance = Instantiate(fb, rb4, transform.rotation) as GameObject;
-                // Offset from the spawn point rb4 to this button: a button at (0, 0) gives
+                GameObject fbInstance = Instantiate(fb, fbstart, transform.rotation) as GameObject;
+                // Offset from the spawn point fbstart to this button: a button at (0, 0) gives
                 // (-0.025, 24.63, 0).
                 fbInstance.GetComponent<feuerball>().vc3 = new Vector3((transform.position.x - 0.025f), (transform.position.y + 24.63f), 0f);
             }

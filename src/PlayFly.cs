@@ -10,7 +10,7 @@ public class PlayFly : MonoBehaviour {
     public Rigidbody2D rb3;
     public static int playclick;
     public GameObject fb;
-    private Vector3 rb4 = new Vector3(0.025f, (-1 * 24.63f), (-1 * 6f));
+    private Vector3 fbstart = new Vector3(0.025f, -24.63f, -6f);
 
     void Start()
     {
@@ -37,7 +37,7 @@ public class PlayFly : MonoBehaviour {
             else if (ThemenChanger.th == 1 && playclick == 1)
             {
                 playclick = 2;
-                GameObject fbInstance = Instantiate(fb, rb4, transform.rotation) as GameObject;
+                GameObject fbInstance = Instantiate(fb, fbstart, transform.rotation) as GameObject;
                 fbInstance.GetComponent<feuerball>().vc3 = new Vector3((transform.position.x - 0.025f), (transform.position.y + 24.63f), 0f);
             }
         }

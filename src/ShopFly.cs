@@ -11,7 +11,7 @@ public class ShopFly : MonoBehaviour {
     public Rigidbody2D rb3;
     public static int shopclick;
     public GameObject fb;
-    private Vector3 rb4 = new Vector3(0.025f, (-1 * 24.63f), (-1 * 6f));
+    private Vector3 fbstart = new Vector3(0.025f, -24.63f, -6f);
 
     void Start()
     {
@@ -42,7 +42,7 @@ public class ShopFly : MonoBehaviour {
                 // Only the first Update after a click fires; state 2 blocks repeats until a new
                 // click sets 1.
                 shopclick = 2;
-                GameObject fbInstance = Instantiate(fb, rb4, transform.rotation) as GameObject;
+                GameObject fbInstance = Instantiate(fb, fbstart, transform.rotation) as GameObject;
                 fbInstance.GetComponent<feuerball>().vc3 = new Vector3((transform.position.x - 0.025f), (transform.position.y + 24.63f), 0f);
             }
         }
