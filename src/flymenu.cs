@@ -7,7 +7,7 @@ public class flymenu : MonoBehaviour
 {
     public float xp;
     public float yp;
-    int z;
+    int yturn;
     public int xu = 1;
     public int yu = 1;
 
@@ -24,11 +24,11 @@ public class flymenu : MonoBehaviour
             // Motion stops while any of the five menu click flags is nonzero.
             if (PlayFly.playclick == 0 && MenuFly.menuclick == 0 && OptionsFly.optionsclick == 0 && ShopFly.shopclick == 0 && FreeCoinsFly.freecoinsclick == 0)
             {
-                // z alternates each frame, so x and y moves take turns: each axis steps every
+                // yturn alternates each frame, so x and y moves take turns: each axis steps every
                 // other frame.
-                if (z == 0)
+                if (yturn == 0)
                 {
-                    z = 1;
+                    yturn = 1;
                     if (xu == 1)
                     {
                         // Reaching the bound only flips direction; that frame does not move, so
@@ -58,7 +58,7 @@ public class flymenu : MonoBehaviour
                 }
                 else
                 {
-                    z = 0;
+                    yturn = 0;
                     if (yu == 1)
                     {
                         if (yp + 3f <= GetComponent<Rigidbody2D>().position.y)

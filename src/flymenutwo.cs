@@ -7,7 +7,7 @@ public class flymenutwo : MonoBehaviour
 {
     public float xp;
     public float yp;
-    int z;
+    int yturn;
     public int xu = 1;
     public int yu = 1;
 
@@ -19,13 +19,13 @@ public class flymenutwo : MonoBehaviour
 	
 	void Update ()
     {
-        // Above -4 the object stays where it is, keeping its direction and z for when drifting
-        // resumes.
+        // Above -4 the object stays where it is, keeping its direction and yturn for when
+        // drifting resumes.
         if (LiveUndPunkte.live <= -4 && PlayFly.playclick == 0 && MenuFly.menuclick == 0 && OptionsFly.optionsclick == 0 && ShopFly.shopclick == 0 && FreeCoinsFly.freecoinsclick == 0)
         {
-            if (z == 0)
+            if (yturn == 0)
             {
-                z = 1;
+                yturn = 1;
                 if (xu == 1)
                 {
                     // Bounds are xp±3 and yp±3; at a bound the direction flips without a step that
@@ -54,7 +54,7 @@ public class flymenutwo : MonoBehaviour
             }
             else
             {
-                z = 0;
+                yturn = 0;
                 if (yu == 1)
                 {
                     if (yp + 3f <= GetComponent<Rigidbody2D>().position.y)
