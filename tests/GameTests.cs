@@ -84,7 +84,7 @@ public abstract class Game
     }
 }
 
-/// <summary>One test a job of ../shared/JOBS.md.</summary>
+/// <summary>One test for each thing a player does.</summary>
 public class JobTests : Game
 {
     [Fact]
